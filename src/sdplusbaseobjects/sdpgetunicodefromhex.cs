@@ -84,9 +84,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
          GXt_int1 = AV10DecimalValue;
          new GeneXus.Programs.sdplusbaseobjects.sdpgetdecimalfromhex(context ).execute( AV8HexaUnicode, out  GXt_int1) ;
          AV10DecimalValue = GXt_int1;
-         // The code point is cast to short, so values above 32767 do not map to their intended
-         // character. The icon codes used here (for example f015 = 61461) exceed that range.
-         AV9UnicodeCharacter = StringUtil.Chr( (short)(AV10DecimalValue)) ;
+         AV9UnicodeCharacter = StringUtil.Chr( AV10DecimalValue) ;
          cleanup();
       }
 
