@@ -93,8 +93,6 @@ namespace GeneXus.Programs {
          new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).execute( "f015", out  GXt_char1) ;
          Gxm1sdpmenuoptions.gxTpr_Fonticon = GXt_char1;
          Gxm1sdpmenuoptions.gxTpr_Type = 0;
-         // Polizas below also uses order index 1, so the first two entries share a value and only
-         // the third (3) is distinct.
          Gxm1sdpmenuoptions.gxTpr_Orderindex = 1;
          Gxm1sdpmenuoptions = new SdtSDPMenuOptions_SDPMenuOptionsItem(context);
          Gxm2rootcol.Add(Gxm1sdpmenuoptions, 0);
@@ -105,7 +103,7 @@ namespace GeneXus.Programs {
          new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).execute( "f19c", out  GXt_char1) ;
          Gxm1sdpmenuoptions.gxTpr_Fonticon = GXt_char1;
          Gxm1sdpmenuoptions.gxTpr_Type = 0;
-         Gxm1sdpmenuoptions.gxTpr_Orderindex = 1;
+         Gxm1sdpmenuoptions.gxTpr_Orderindex = 2;
          Gxm1sdpmenuoptions = new SdtSDPMenuOptions_SDPMenuOptionsItem(context);
          Gxm2rootcol.Add(Gxm1sdpmenuoptions, 0);
          Gxm1sdpmenuoptions.gxTpr_Id = "PortalCorredorCuotas";
