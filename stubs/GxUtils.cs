@@ -111,7 +111,7 @@ namespace GeneXus.Utils
 
 		public string ToJSonString(bool includeState, bool includeNonInitialized)
 		{
-			return ToJson(this, GetType());
+			return ToJSonString(includeState);
 		}
 
 		public void FromJSonString(string json, object messages)
