@@ -18,7 +18,7 @@ namespace GeneXus.Utils
 	{
 		public static string Str(decimal value, int length, int decimals)
 		{
-			return Math.Round(value, decimals).ToString("F" + decimals, CultureInfo.InvariantCulture).PadLeft(length);
+			return value.ToString("F" + decimals, CultureInfo.InvariantCulture).PadLeft(length);
 		}
 
 		public static int StrCmp(string left, string right)
