@@ -94,7 +94,7 @@ namespace GeneXus.Programs {
 			// Session keys are scoped per gxid, so separate screens in the same session keep
 			// separate cached menus. Str pads to 8 characters, so gxid 42 gives "gxid_" followed
 			// by six spaces and "42", and every key derived here carries that padding.
-			Gxids = "gxid_" + StringUtil.Str( (decimal)(AV9gxid), 8, 0);
+			Gxids = "gxid_" + StringUtil.Str( AV9gxid, 8, 0);
 			// An empty marker means this gxid has not been seen in the session yet. The
 			// still-empty menu variables are stored, then the marker is set to "true" so the next
 			// call takes the restore branch.
@@ -127,7 +127,7 @@ namespace GeneXus.Programs {
 			// collection produces no rows and an empty props array.
 			while ( AV22GXV1 <= AV5SDPMenuOptions.Count )
 			{
-				AV5SDPMenuOptions.CurrentItem = ((SdtSDPMenuOptions_SDPMenuOptionsItem)AV5SDPMenuOptions.Item(AV22GXV1));
+				AV5SDPMenuOptions.CurrentItem = AV5SDPMenuOptions.Item(AV22GXV1);
 				// Type 2 takes precedence over the icon checks. Such a row gets the link layout
 				// and no icon class, even if it has a font icon.
 				if ( ((SdtSDPMenuOptions_SDPMenuOptionsItem)AV5SDPMenuOptions.CurrentItem).gxTpr_Type == 2 )
@@ -172,7 +172,7 @@ namespace GeneXus.Programs {
 				Gxdynpropsdt = "["+Gxdynpropsdt+"]";
 				Gxcol_menuoptions_grid_props.Add(Gxdynpropsdt, 0);
 				Gxdynpropsdt = "";
-				AV22GXV1 = (int)(AV22GXV1+1);
+				AV22GXV1 = AV22GXV1+1;
 			}
 			// The result is a JSON array with one array of [control, property, value] triples per
 			// menu row, in the same order as the sorted options. The buffer is cleared afterwards

@@ -241,17 +241,17 @@ namespace GeneXus.Programs.sdplusbaseobjects {
             {
                // Indexes are 1-based, so len-i walks from the last character to the first. Digit i
                // gets weight 16^i; for "1F", F·1 + 1·16 = 31.
-               AV8c = StringUtil.CharAt( AV11HexadecimalValue, (short)(AV15len-AV13i));
+               AV8c = StringUtil.CharAt( AV11HexadecimalValue, AV15len-AV13i);
                // A character not in the dictionary is not found and adds -1 times its weight, so
                // invalid input can yield a negative or wrong number.
                AV14CharValue = (short)(StringUtil.StringSearch( AV10Dictionary, AV8c, 1)-1);
                // Sums in double and casts to int, so values past the int range do not wrap like
                // integer arithmetic.
-               AV9DecimalValue = (int)(AV9DecimalValue+(AV14CharValue*(Math.Pow(Convert.ToDouble(16), Convert.ToDouble(AV13i)))));
+               AV9DecimalValue = (int)(AV9DecimalValue+(AV14CharValue*(Math.Pow(16, AV13i))));
                AV13i = (short)(AV13i+1);
             }
          }
-         this.cleanup();
+         cleanup();
       }
 
       public override void cleanup( )
