@@ -111,17 +111,13 @@ namespace GeneXus.Programs {
 				AV5SDPMenuOptions.FromJSonString(Gxwebsession.Get(Gxids+"gxvar_Sdpmenuoptions"), null);
 				AV7SDPMenuInfo.FromJSonString(Gxwebsession.Get(Gxids+"gxvar_Sdpmenuinfo"), null);
 			}
-			GXt_objcol_SdtSDPMenuOptions_SDPMenuOptionsItem1 = AV5SDPMenuOptions;
 			// The data provider replaces the collection through the out parameter. Any restored or
 			// initial content is discarded and the provider's result is used.
-			new GeneXus.Programs.portalcorredoressdoptionsdp(context ).execute(  out  GXt_objcol_SdtSDPMenuOptions_SDPMenuOptionsItem1) ;
-			AV5SDPMenuOptions = GXt_objcol_SdtSDPMenuOptions_SDPMenuOptionsItem1;
+			new GeneXus.Programs.portalcorredoressdoptionsdp(context ).execute(  out  AV5SDPMenuOptions) ;
 			// Sorting must happen before the loop, because each entry in the props collection is
 			// matched to a row by position.
 			AV5SDPMenuOptions.Sort("OrderIndex");
-			GXt_SdtSDPMenuInfo2 = AV7SDPMenuInfo;
-			new GeneXus.Programs.portalcorredoressdinfodp(context ).execute(  out  GXt_SdtSDPMenuInfo2) ;
-			AV7SDPMenuInfo = GXt_SdtSDPMenuInfo2;
+			new GeneXus.Programs.portalcorredoressdinfodp(context ).execute(  out  AV7SDPMenuInfo) ;
 			AV22GXV1 = 1;
 			// The collection is one-based, so the index runs from 1 to Count inclusive. An empty
 			// collection produces no rows and an empty props array.
@@ -132,29 +128,24 @@ namespace GeneXus.Programs {
 				// and no icon class, even if it has a font icon.
 				if ( ((SdtSDPMenuOptions_SDPMenuOptionsItem)AV5SDPMenuOptions.CurrentItem).gxTpr_Type == 2 )
 				{
-					Gxdynprop1 = "MenuLink";
-					Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_grid\",\"Itemlayout\",\""+StringUtil.JSONEncode( Gxdynprop1)+"\"]";
+					Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_grid\",\"Itemlayout\",\"MenuLink\"]";
 				}
 				else if ( String.IsNullOrEmpty(StringUtil.RTrim( ((SdtSDPMenuOptions_SDPMenuOptionsItem)AV5SDPMenuOptions.CurrentItem).gxTpr_Fonticon)) )
 				{
-					Gxdynprop2 = "MenuItem";
-					Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_grid\",\"Itemlayout\",\""+StringUtil.JSONEncode( Gxdynprop2)+"\"]";
+					Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_grid\",\"Itemlayout\",\"MenuItem\"]";
 				}
 				else
 				{
-					Gxdynprop3 = "MenuFontIcon";
-					Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_grid\",\"Itemlayout\",\""+StringUtil.JSONEncode( Gxdynprop3)+"\"]";
+					Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_grid\",\"Itemlayout\",\"MenuFontIcon\"]";
 					// A row with a font icon but no class of its own gets the default FontAwesome
 					// class.
 					if ( String.IsNullOrEmpty(StringUtil.RTrim( ((SdtSDPMenuOptions_SDPMenuOptionsItem)AV5SDPMenuOptions.CurrentItem).gxTpr_Fonticonclass)) )
 					{
-						Gxdynprop4 = "MenuIconFontAwesome";
-						Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_fonticon\",\"Class\",\""+StringUtil.JSONEncode( Gxdynprop4)+"\"]";
+						Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_fonticon\",\"Class\",\"MenuIconFontAwesome\"]";
 					}
 					else
 					{
-						Gxdynprop5 = ((SdtSDPMenuOptions_SDPMenuOptionsItem)AV5SDPMenuOptions.CurrentItem).gxTpr_Fonticonclass;
-						Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_fonticon\",\"Class\",\""+StringUtil.JSONEncode( Gxdynprop5)+"\"]";
+						Gxdynpropsdt = Gxdynpropsdt+(StringUtil.StrCmp(Gxdynpropsdt, "")==0 ? "" : ", ")+"[\"Menuoptions_fonticon\",\"Class\",\""+StringUtil.JSONEncode( ((SdtSDPMenuOptions_SDPMenuOptionsItem)AV5SDPMenuOptions.CurrentItem).gxTpr_Fonticonclass)+"\"]";
 					}
 				}
 				// Separators are shown only for type 1. Both separator controls are always set
@@ -211,14 +202,7 @@ namespace GeneXus.Programs {
 			Gxwebsession = context.GetSession();
 			AV5SDPMenuOptions = new GXBaseCollection<SdtSDPMenuOptions_SDPMenuOptionsItem>( context, "SDPMenuOptionsItem", "PortalCorredores");
 			AV7SDPMenuInfo = new SdtSDPMenuInfo(context);
-			GXt_objcol_SdtSDPMenuOptions_SDPMenuOptionsItem1 = new GXBaseCollection<SdtSDPMenuOptions_SDPMenuOptionsItem>( context, "SDPMenuOptionsItem", "PortalCorredores") ;
-			GXt_SdtSDPMenuInfo2 = new SdtSDPMenuInfo(context);
-			Gxdynprop1 = "";
 			Gxdynpropsdt = "";
-			Gxdynprop2 = "";
-			Gxdynprop3 = "";
-			Gxdynprop4 = "";
-			Gxdynprop5 = "";
 			Gxcol_menuoptions_grid_props = new GxSimpleCollection<string>();
 			context.Gx_err = 0;
 		}
@@ -226,16 +210,9 @@ namespace GeneXus.Programs {
 		private int AV9gxid ;
 		private int AV22GXV1 ;
 		private string Gxids ;
-		private string Gxdynprop1 ;
-		private string Gxdynprop2 ;
-		private string Gxdynprop3 ;
-		private string Gxdynprop4 ;
 		private string Gxdynpropsdt ;
-		private string Gxdynprop5 ;
 		private GXBaseCollection<SdtSDPMenuOptions_SDPMenuOptionsItem> AV5SDPMenuOptions ;
-		private GXBaseCollection<SdtSDPMenuOptions_SDPMenuOptionsItem> GXt_objcol_SdtSDPMenuOptions_SDPMenuOptionsItem1 ;
 		private SdtSDPMenuInfo AV7SDPMenuInfo ;
-		private SdtSDPMenuInfo GXt_SdtSDPMenuInfo2 ;
 		private SdtPortalCorredoresSD_Level_DetailSdt aP1_GXM6PortalCorredoresSD_Level_DetailSdt ;
 		private SdtPortalCorredoresSD_Level_DetailSdt AV19GXM6PortalCorredoresSD_Level_DetailSdt ;
 		private GxSimpleCollection<string> Gxcol_menuoptions_grid_props ;
@@ -265,10 +242,9 @@ namespace GeneXus.Programs {
 				}
 				portalcorredoressd_level_detail worker = new portalcorredoressd_level_detail(context);
 				worker.IsMain = RunAsMain;
-				int gxid_Number = 0;
 				// The query string value is parsed as a number and truncated to int. For example,
 				// "12.7" becomes 12.
-				gxid_Number = (int)(NumberUtil.Val( gxid, "."));
+				int gxid_Number = (int)(NumberUtil.Val( gxid, "."));
 				SdtPortalCorredoresSD_Level_DetailSdt aP1_GXM6PortalCorredoresSD_Level_DetailSdt = objSdtPortalCorredoresSD_Level_DetailSdt_RESTInterface.sdt;
 				worker.execute(gxid_Number, out aP1_GXM6PortalCorredoresSD_Level_DetailSdt );
 				// Cleanup runs again after execute already called it. With IsMain set from

@@ -89,9 +89,7 @@ namespace GeneXus.Programs {
          Gxm1sdpmenuoptions.gxTpr_Id = "PortalCorredorInicio";
          Gxm1sdpmenuoptions.gxTpr_Title = "Inicio";
          Gxm1sdpmenuoptions.gxTpr_Componenttocall = "sd:PortalCorredorInicio";
-         GXt_char1 = "";
-         new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).execute( "f015", out  GXt_char1) ;
-         Gxm1sdpmenuoptions.gxTpr_Fonticon = GXt_char1;
+         Gxm1sdpmenuoptions.gxTpr_Fonticon = new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).executeUdp( "f015") ;
          Gxm1sdpmenuoptions.gxTpr_Type = 0;
          Gxm1sdpmenuoptions.gxTpr_Orderindex = 1;
          Gxm1sdpmenuoptions = new SdtSDPMenuOptions_SDPMenuOptionsItem(context);
@@ -99,9 +97,7 @@ namespace GeneXus.Programs {
          Gxm1sdpmenuoptions.gxTpr_Id = "PortalCorredorPolizas";
          Gxm1sdpmenuoptions.gxTpr_Title = "Pólizas";
          Gxm1sdpmenuoptions.gxTpr_Componenttocall = "sd:PortalCorredorPolizas";
-         GXt_char1 = "";
-         new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).execute( "f19c", out  GXt_char1) ;
-         Gxm1sdpmenuoptions.gxTpr_Fonticon = GXt_char1;
+         Gxm1sdpmenuoptions.gxTpr_Fonticon = new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).executeUdp( "f19c") ;
          Gxm1sdpmenuoptions.gxTpr_Type = 0;
          Gxm1sdpmenuoptions.gxTpr_Orderindex = 2;
          Gxm1sdpmenuoptions = new SdtSDPMenuOptions_SDPMenuOptionsItem(context);
@@ -109,9 +105,7 @@ namespace GeneXus.Programs {
          Gxm1sdpmenuoptions.gxTpr_Id = "PortalCorredorCuotas";
          Gxm1sdpmenuoptions.gxTpr_Title = "Cuotas";
          Gxm1sdpmenuoptions.gxTpr_Componenttocall = "sd:PortalCorredorCuotas";
-         GXt_char1 = "";
-         new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).execute( "f09d", out  GXt_char1) ;
-         Gxm1sdpmenuoptions.gxTpr_Fonticon = GXt_char1;
+         Gxm1sdpmenuoptions.gxTpr_Fonticon = new GeneXus.Programs.sdplusbaseobjects.sdpgetunicodefromhex(context ).executeUdp( "f09d") ;
          Gxm1sdpmenuoptions.gxTpr_Type = 0;
          Gxm1sdpmenuoptions.gxTpr_Orderindex = 3;
          cleanup();
@@ -136,11 +130,9 @@ namespace GeneXus.Programs {
       public override void initialize( )
       {
          Gxm1sdpmenuoptions = new SdtSDPMenuOptions_SDPMenuOptionsItem(context);
-         GXt_char1 = "";
          context.Gx_err = 0;
       }
 
-      private string GXt_char1 ;
       private GXBaseCollection<SdtSDPMenuOptions_SDPMenuOptionsItem> aP0_Gxm2rootcol ;
       private GXBaseCollection<SdtSDPMenuOptions_SDPMenuOptionsItem> Gxm2rootcol ;
       private SdtSDPMenuOptions_SDPMenuOptionsItem Gxm1sdpmenuoptions ;

@@ -79,11 +79,7 @@ namespace GeneXus.Programs.sdplusbaseobjects {
 
       void executePrivate( )
       {
-         // Seeds the out temporary with the current value. The callee resets its own result to 0,
-         // so the seed has no effect on the output.
-         GXt_int1 = AV10DecimalValue;
-         new GeneXus.Programs.sdplusbaseobjects.sdpgetdecimalfromhex(context ).execute( AV8HexaUnicode, out  GXt_int1) ;
-         AV10DecimalValue = GXt_int1;
+         new GeneXus.Programs.sdplusbaseobjects.sdpgetdecimalfromhex(context ).execute( AV8HexaUnicode, out  AV10DecimalValue) ;
          AV9UnicodeCharacter = StringUtil.Chr( AV10DecimalValue) ;
          cleanup();
       }
@@ -108,7 +104,6 @@ namespace GeneXus.Programs.sdplusbaseobjects {
       }
 
       private int AV10DecimalValue ;
-      private int GXt_int1 ;
       private string AV8HexaUnicode ;
       private string AV9UnicodeCharacter ;
       private string aP1_UnicodeCharacter ;
